@@ -114,10 +114,12 @@ namespace Obsalin.Tests
             Assert.True(Get("BtnProses").Enabled);
 
             Get("LimitResults").Text = "7";
+            ((ComboBox)Get("Category")).SelectedValue = "motores";
             window.Close();
             Open(false);
             Assert.True(Lists.Nodes[0].Checked);
             Assert.Equal("7", Get("LimitResults").Text);
+            Assert.Equal("motores", ((ComboBox)Get("Category")).SelectedValue);
         });
 
         [Fact]
