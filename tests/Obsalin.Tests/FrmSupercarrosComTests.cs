@@ -99,6 +99,9 @@ namespace Obsalin.Tests
             TreeNode dealers = Assert.Single(Lists.Nodes.Cast<TreeNode>());
             Assert.Equal("Dealers", dealers.Text);
             dealers.Checked = true;
+            Get("LimitResults").Text = "";
+            Click("BtnProses");
+            Assert.True(Get("BtnProses").Enabled);
             Get("LimitResults").Text = "3";
 
             Click("BtnProses");
@@ -120,6 +123,9 @@ namespace Obsalin.Tests
             Assert.True(Lists.Nodes[0].Checked);
             Assert.Equal("7", Get("LimitResults").Text);
             Assert.Equal("motores", ((ComboBox)Get("Category")).SelectedValue);
+            Get("LimitResults").Text = "";
+            window.Close();
+            Assert.Equal(7, Saved().Cfg.MaxResultCount);
         });
 
         [Fact]
