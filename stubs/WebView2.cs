@@ -76,7 +76,6 @@ namespace Microsoft.Web.WebView2.Core
         static readonly HttpClient client = new HttpClient();
         readonly List<Regex> filters = new List<Regex>();
 
-        public CoreWebView2Environment Environment { get; internal set; }
         public event EventHandler<CoreWebView2WebResourceRequestedEventArgs> WebResourceRequested;
         public event EventHandler<CoreWebView2WebResourceResponseReceivedEventArgs> WebResourceResponseReceived;
         public event EventHandler<CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
@@ -128,7 +127,7 @@ namespace Microsoft.Web.WebView2.WinForms
         {
             if (CoreWebView2 == null)
             {
-                CoreWebView2 = new CoreWebView2 { Environment = environment };
+                CoreWebView2 = new CoreWebView2();
                 CoreWebView2.NavigationCompleted += (sender, e) => NavigationCompleted?.Invoke(this, e);
             }
             return Task.CompletedTask;
